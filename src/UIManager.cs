@@ -162,7 +162,7 @@ public class UIManager : MonoBehaviour {
         intentObject.Call<AndroidJavaObject>("setType", "text/plain"); // Set the type of content that will be shared
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject); // Add the subject text
         // EscapeUriString percent-encodes characters not allowed in a URI.
-        string message = "Beat the score 100 in Hurdle Ball for your chance to win a FREE hoverboard! \n" + System.Uri.EscapeUriString(PlayStoreLink); // Define the text to share in a string
+        string message = body + " \n" + System.Uri.EscapeUriString(PlayStoreLink); // Define the text to share in a string
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message); // Add the text to share
 
         // Invoke the Android share window
